@@ -1,0 +1,15 @@
+using System; using System.Collections; using System.Collections.Generic; using System.ComponentModel; using System.Drawing; using System.Threading; using System.Threading.Tasks; using System.Xml; using System.Windows.Forms;
+using TELTATRO.CoreKit; using TELTATRO.AppKit; using TELTATRO.AppKit.WebBrowser; using TELTATRO.AppKit.WebBrowser.Events; using TELTATRO.CatapultProjectKit; using TELTATRO.CommonInterfacesKit.SourceControl; using TELTATRO.FileBrowserKit; using TELTATRO.Registry; using TELTATRO.StartPageKit; using TELTATRO.SourceSafeKit; using TELTATRO.XmlKit; using TELTATRO.CatapultMsWordImportUserInterfaceKit; using TELTATRO.CatapultConfluenceImportUserInterfaceKit; using TELTATRO.CatapultMarkdownImportUserInterfaceKit; using TELTATRO.CatapultD2HImportKit; using TELTATRO.LexiconKit;
+using Application = TELTATRO.AppKit.Application; using ComboBox = System.Windows.Controls.ComboBox; using UserControl = System.Windows.Forms.UserControl;
+namespace TELTATRO.AppKit
+{
+    public class ProgressDialog : TELTATRO.AppKit.Dialog
+    {
+        public event EventHandler BackgroundJob;
+        public Thread BackgroundThread { get { throw new System.NotImplementedException(); } }
+        public void Log(string p0, LogEntry p1) { }
+        public void SetProgress(int p0, int p1) { }
+        public void IncProgress(int p0) { }
+        public DialogResult Run(IWin32Window p0) { throw new System.NotImplementedException(); }
+    }
+}
