@@ -34,7 +34,7 @@ namespace TELTATRO.AppKit
 			mSubheading = new Label { AutoSize = true, Location = new Point(24, 32) };
 			mHeader = new Panel { Dock = DockStyle.Top, Height = 58, BackColor = Color.White };
 			mHeader.Controls.AddRange(new Control[] { mHeading, mSubheading });
-			var buttons = new Panel { Dock = DockStyle.Bottom, Height = 44 };
+			var buttons = new Panel { Dock = DockStyle.Bottom, Size = new Size(ClientSize.Width, 44) };
 			mShowCheckBox = new CheckBox { AutoSize = true, Location = new Point(12, 13), Visible = false };
 			mBack = FrameButton(S("< Back"), 4);
 			mNext = FrameButton(S("Next >"), 3);
