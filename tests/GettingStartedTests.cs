@@ -116,5 +116,21 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.True(wizard.IsDisposed || !wizard.Visible);
 			Assert.Single(mReached.OfType<FileNewProjectCommand>());
 		}
+
+		[Fact]
+		public void AnImportFinishActionClosesAndQueuesItsCommandOnTheEditor()
+		{
+			GettingStartedWizardDialog wizard = Open(new UrlList());
+			wizard.FinishButton.Visible = true;
+			wizard.FinishButton.PerformClick();
+			Assert.True(wizard.Visible);
+
+			wizard.FinishAction = "MSWord";
+			CommandRouter.Handlers[typeof(FileImportProjectFromWordCommand)] = c => { mReached.Add(c); return true; };
+			wizard.FinishButton.PerformClick();
+			Assert.True(wizard.IsDisposed || !wizard.Visible);
+			System.Windows.Forms.Application.DoEvents();
+			Assert.IsType<FileImportProjectFromWordCommand>(mReached.Single());
+		}
 	}
 }
