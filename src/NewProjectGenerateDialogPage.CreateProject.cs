@@ -64,14 +64,11 @@ namespace TELTATRO.CatapultGettingStartedKit
 				user.Save();
 				context.IncProgress(1);
 
-				// The stylesheet the Branding page showed goes where a project keeps its branding.
 				NewProjectWizardDialog wizard = RootDialog as NewProjectWizardDialog;
-				if (wizard != null && wizard.IsBrandingPageActive && wizard.BrandingFileUrl != null)
+				if (wizard != null && wizard.IsBrandingPageActive && wizard.SourceType == ProjectSourceType.FromTemplate)
 				{
 					context.LogStandard("Saving branding...");
-					IUrl brandingFolder = projectFolder.AddFolder(CatapultTopicFile.TypeFolder).AddFolder("Resources").AddFolder("Branding");
-					FileSystem.Shared.CreateDirectory(brandingFolder);
-					FileSystem.Shared.CopyFile(wizard.BrandingFileUrl, brandingFolder.AddFile(wizard.BrandingFileUrl.Name));
+					SaveBranding(wizard, projectFolder);
 				}
 				context.IncProgress(1);
 
@@ -114,6 +111,16 @@ namespace TELTATRO.CatapultGettingStartedKit
 				UA.Format("Failed to open new project: {0}", ex.Message);
 				UA.ReportException();
 			}
+		}
+
+		/// <summary>
+		/// The stylesheet as edited on the Branding page goes where a project keeps its branding. (A
+		/// method of its own: the Branding page holds WPF elements, which Mono cannot load.)
+		/// </summary>
+		static void SaveBranding(NewProjectWizardDialog wizard, IUrl projectFolder)
+		{
+			IUrl folder = projectFolder.AddFolder(CatapultTopicFile.TypeFolder).AddFolder("Resources").AddFolder("Branding");
+			wizard.BrandingDialogPage.BrandingEditor.SaveTo(folder.AddFile(wizard.BrandingFileUrl.Name));
 		}
 
 		/// <summary>

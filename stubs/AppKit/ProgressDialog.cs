@@ -51,7 +51,7 @@ namespace TELTATRO.AppKit
 			catch (Exception ex) {
 				OnUIThread(() => UA.ReportException(ex.Message));
 			}
-			BeginInvoke(new Action(() => DialogResult = result));
+			OnUIThread(() => DialogResult = result);
 		}
 
 		public void Log(string category, LogEntry entry)
@@ -71,6 +71,7 @@ namespace TELTATRO.AppKit
 
 		void OnUIThread(Action action)
 		{
+			if (!IsHandleCreated) return;
 			if (InvokeRequired) Invoke(action); else action();
 		}
 	}

@@ -118,12 +118,17 @@ namespace TELTATRO.AppKit
 			Dialog page = frame.FindPage(name);
 			if (page == null)
 				return;
+			if (frame.CurrentPage?.ContainsFocus == true)
+				frame.FocusButtons();
 			frame.CurrentPage?.Hide();
 			frame.mCurrentName = name;
 			if (page.Parent != frame.mPageArea)
 				frame.mPageArea.Controls.Add(page);
 			if (!page.HasInit)
 				page.InitDialog();
+			if (page.ActiveControl == null)
+				page.ActiveControl = AllControls(page).FirstOrDefault(c => c.TabStop && c.Enabled
+					&& !(c is RadioButton || c is Label || c is GroupBox || c is Panel));
 			page.Show();
 			page.BringToFront();
 			page.RaiseActivated();
@@ -160,6 +165,15 @@ namespace TELTATRO.AppKit
 			HasInit = true;
 			if (mCurrentName == null && mPageOrder.Count > 0)
 				SelectPage(mPageOrder[0]);
+			if (ActiveControl == null)
+				FocusButtons();
+		}
+
+		/// <summary>Gives the focus to the frame's buttons rather than to a radio button of a page: under
+		/// Mono a radio button that gets the focus gets checked.</summary>
+		void FocusButtons()
+		{
+			ActiveControl = new[] { mNext, mFinish, mCancel }.FirstOrDefault(b => b.Visible && b.Enabled) ?? mCancel;
 		}
 
 		protected override void OnShown(EventArgs e)
@@ -218,7 +232,7 @@ namespace TELTATRO.AppKit
 		void FrameClicked(Control c)
 		{
 			Dialog page = CurrentPage;
-			if (page?.RaiseControlClickedSync(c) != true && !OnControlClicked(c)) {
+			if (!OnControlClicked(c)) {
 				if (c == mNext)
 					GoNext();
 				else if (c == mBack)

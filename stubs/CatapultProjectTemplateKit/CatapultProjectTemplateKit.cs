@@ -1,7 +1,8 @@
 // Stands in for the project template kit: where templates live, the template tree of the New
-// Project wizard, the preview helper and the Manage Templates command. TemplateFolderManager and
-// TemplateSelectorFileBrowser are working replacements (real folders and files); the command is a
-// plain stand-in that the host handles.
+// Project wizard, the preview helper and the Manage Templates command. TemplateFolderManager,
+// TemplateSelectorFileBrowser and GetPreviewUrl are working replacements (real folders and files);
+// LoadScript and the command are plain stand-ins (the renderer stand-in runs no scripts; the host
+// handles the command).
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -167,6 +168,7 @@ namespace TELTATRO.CatapultProjectTemplateKit
             return File.Exists(path) ? new Uri(path).AbsoluteUri : null;
         }
 
+        /// <summary>Would run the script in the page shown; the browser stand-in renders nothing and runs no scripts.</summary>
         public static void LoadScript(string scriptUrl, IWebBrowser browser)
         {
         }

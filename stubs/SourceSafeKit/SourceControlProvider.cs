@@ -66,7 +66,7 @@ namespace TELTATRO.SourceSafeKit
 		public virtual bool CheckInAll(string comment) { return false; }
 
 		/// <summary>Sets Failed, logs the message and reports it on the console's thread.</summary>
-		protected bool Fail(string message)
+		protected void Fail(string message)
 		{
 			Failed = true;
 			ExecContext.LogStandard(message);
@@ -74,7 +74,6 @@ namespace TELTATRO.SourceSafeKit
 				c.Invoke(new Action(() => UA.ReportException(message)));
 			else
 				UA.ReportException(message);
-			return false;
 		}
 
 		protected bool Run(string tool, string folder, out string output, params string[] args)
@@ -108,7 +107,6 @@ namespace TELTATRO.SourceSafeKit
 		}
 
 		protected string WorkingPath => WorkingFolder.ToFileSystemPath();
-		protected bool OwnsWorkingFolder => mOwnsWorkingFolder;
 
 		public void Dispose()
 		{
@@ -143,11 +141,9 @@ namespace TELTATRO.SourceSafeKit
 			string output;
 			string name = Identity("user.name", Name, Environment.UserName);
 			string email = Identity("user.email", Email, Environment.UserName + "@localhost");
-			if (Run("git", WorkingPath, out output, "add", "-A")
+			return Run("git", WorkingPath, out output, "add", "-A")
 				&& Run("git", WorkingPath, out output, "-c", "user.name=" + name, "-c", "user.email=" + email, "commit", "-q", "-m", string.IsNullOrEmpty(comment) ? "Initial check-in" : comment)
-				&& Run("git", WorkingPath, out output, "push", "-q", "-u", "origin", "HEAD"))
-				return true;
-			return false;
+				&& Run("git", WorkingPath, out output, "push", "-q", "-u", "origin", "HEAD");
 		}
 
 		string Identity(string key, string value, string fallback)
