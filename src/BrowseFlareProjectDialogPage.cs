@@ -92,11 +92,11 @@ namespace TELTATRO.CatapultGettingStartedKit
 					// repository path.
 					db_path = new Url (db_path, UrlParseOptions.None, UriKind.RelativeOrAbsolute).NormalizedFolderPath;
 				} else if (provider_type == "Perforce") {
-					db_path = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_PerforceStream"));
-					db_rootpath = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_PerforceServer"));
-					user = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_PerforceUser"));
+					db_path = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceStream"));
+					db_rootpath = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceServer"));
+					user = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceUser"));
 				} else if (provider_type == "Git") {
-					db_rootpath = db_path = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_DistributedRemote"));
+					db_rootpath = db_path = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedRemote"));
 				}
 				ISourceControlProvider se = null;
 				using (ProgressDialog pd = new ProgressDialog()) {
@@ -140,18 +140,18 @@ namespace TELTATRO.CatapultGettingStartedKit
 					// Git identity and save settings are taken from the wizard. SavePer defaults
 					// to 3 when it is not set.
 					if (provider_type == "Git") {
-						(se as GitProvider).SavePer = RootDialog.PropertyBag.GetInt (new PropertyPath ("attribute_DistributedSavePer"), 3);
-						(se as GitProvider).Name = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_DistributedName"));
-						(se as GitProvider).Email = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_DistributedEmail"));
+						(se as GitProvider).SavePer = RootDialog.PropertyBag.GetInt (new DialogPropertyPath ("attribute_DistributedSavePer"), 3);
+						(se as GitProvider).Name = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedName"));
+						(se as GitProvider).Email = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedEmail"));
 					}
 					if (se is SourceControlProvider) {
-						(se as SourceControlProvider).User = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_User"));
-						(se as SourceControlProvider).Password = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_UserPass"));
+						(se as SourceControlProvider).User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_User"));
+						(se as SourceControlProvider).Password = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_UserPass"));
 					}
 					// Perforce falls back to its own user field when the provider has no user
 					// after the generic credentials are applied.
 					if (provider_type == "Perforce" && se.User == null) {
-						se.User = RootDialog.PropertyBag.GetString (new PropertyPath ("attribute_PerforceUser"));
+						se.User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceUser"));
 					}
 					// The provider is disposed here on every exit path, including a failed login
 					// and a cancelled file pick.

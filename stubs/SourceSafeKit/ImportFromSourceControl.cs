@@ -88,10 +88,6 @@ namespace TELTATRO.SourceSafeKit
 					e.Cancel = true;
 					return;
 				}
-				// BrowseFlareProjectDialogPage reads most fields as one-segment PropertyPaths
-				// ("attribute_DistributedRemote"), which are other entries than the sync ones.
-				for (int i = 0; i < Fields.Length; i++)
-					PropertyBag[new PropertyPath(Fields[i].key)] = GetControl(mFields.Controls[3 + 2 * i]);
 			}
 			base.OnValidateInput(e);
 		}
