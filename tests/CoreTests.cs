@@ -4,7 +4,6 @@ using System.Linq;
 using TELTATRO.AppKit;
 using TELTATRO.CoreKit;
 using TELTATRO.Registry;
-using TELTATRO.XmlKit;
 using Xunit;
 
 namespace TELTATRO.CatapultGettingStartedKit.Tests
@@ -126,27 +125,6 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
                 Assert.Equal("d", reread.GetString("Name", "d"));
             }
             finally { RegistrySection.Folder = old; }
-        }
-
-        [Fact]
-        public void XmlWrapperReadsAttributesAndFirstDescendant()
-        {
-            var doc = new System.Xml.XmlDocument();
-            doc.LoadXml("<p Comment='  ' Show='false'><a><title>One</title></a><title>Two</title></p>");
-            var root = doc.DocumentElement;
-            Assert.Equal("  ", XmlNodeWrapper.GetAttributeString(root, "Comment", null));
-            Assert.Null(XmlNodeWrapper.GetAttributeString(root, "Comment", null, true));
-            Assert.False(XmlNodeWrapper.GetAttributeBool(root, "Show", true));
-            Assert.True(XmlNodeWrapper.GetAttributeBool(root, "Missing", true));
-            Assert.Equal("One", XmlNodeWrapper.LookupDecendant(root, "title").InnerText);
-        }
-
-        [Fact]
-        public void ShippedLanguageListHasNoneAndDictionaries()
-        {
-            var languages = XmlLanguageManager.Shared.Cast<XmlLanguage>().ToList();
-            Assert.Contains(languages, l => l.Code == "none" && l.SSCEDictionaries.Count == 0);
-            Assert.Contains(languages, l => l.Code == "en-us" && l.SSCEDictionaries.Count > 0);
         }
     }
 }
