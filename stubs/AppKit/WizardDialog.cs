@@ -231,14 +231,13 @@ namespace TELTATRO.AppKit
 
 		void FrameClicked(Control c)
 		{
-			Dialog page = CurrentPage;
 			if (!OnControlClicked(c)) {
 				if (c == mNext)
 					GoNext();
 				else if (c == mBack)
 					GoBack();
 				else if (c == mFinish)
-					Finish(page);
+					Finish();
 				else if (c == mCancel)
 					Cancel();
 			}
@@ -289,9 +288,9 @@ namespace TELTATRO.AppKit
 			}
 		}
 
-		void Finish(Dialog page)
+		void Finish()
 		{
-			if (!LeavePage(page))
+			if (!LeavePage(CurrentPage))
 				return;
 			OnAcceptInput(EventArgs.Empty);
 			CloseDialog(DialogResult.OK);
