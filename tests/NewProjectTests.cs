@@ -17,7 +17,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 	/// The New Project wizard as far as Mono lets it run: its pages hosted in a plain WizardDialog
 	/// (the wizard itself builds two WPF pages), joined as NewProjectWizardDialog joins them.
 	/// </summary>
-	public class NewProjectTests : IDisposable
+	public partial class NewProjectTests : IDisposable
 	{
 		readonly string mTemp = Path.Combine(Path.GetTempPath(), "newproject-" + Guid.NewGuid().ToString("N"));
 		readonly Editor mEditor = new Editor();
