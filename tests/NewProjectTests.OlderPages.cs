@@ -51,6 +51,8 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			return w;
 		}
 
+		static IEnumerable<string> Labels(ListBox list) { return list.Items.Cast<object>().Select(i => i.ToString()); }
+
 		[Fact]
 		public void SamplePagesCreateAProjectFromTheShippedSample()
 		{
@@ -58,13 +60,13 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			mForms.Add(w);
 			w.Show(mEditor);
 			Dialog page = w.CurrentPage;
-			Assert.Equal(new[] { "Sample" }, Find<ListBox>(page, "sync_attribute_Sample").Items.Cast<object>().Select(i => i.ToString()));
+			Assert.Equal(new[] { "Sample" }, Labels(Find<ListBox>(page, "sync_attribute_Sample")));
 			Find<TextBox>(page, "sync_attribute_Name").Text = "Tour";
 			Find<ComboBox>(page, "sync_attribute_Folder").Text = mTemp;
 			w.NextButton.PerformClick();
 
 			ListBox targets = Find<ListBox>(w.CurrentPage, "sync_attribute_PrimaryTarget");
-			Assert.Equal(new[] { "PDF", "WebHelp" }, targets.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.Equal(new[] { "PDF", "WebHelp" }, Labels(targets));
 			Assert.Equal("WebHelp", targets.SelectedItem.ToString());
 			w.NextButton.PerformClick();
 			Find<RadioButton>(w.CurrentPage, "radioButton2").Checked = true;
@@ -165,14 +167,14 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			ListBox folders = Find<ListBox>(page, "mFolders"), templates = Find<ListBox>(page, "sync_attribute_Template");
 			TextBox description = Find<TextBox>(page, "mDescription");
 
-			Assert.Equal(new[] { "Factory Templates", "My Templates" }, folders.Items.Cast<object>().Select(i => i.ToString()));
-			Assert.Equal(new[] { "[Selected folder is empty]" }, templates.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.Equal(new[] { "Factory Templates", "My Templates" }, Labels(folders));
+			Assert.Equal(new[] { "[Selected folder is empty]" }, Labels(templates));
 			Assert.False(templates.Enabled);
 			Assert.Equal("[There is no selected template]", description.Text);
 
 			folders.SelectedIndex = 1;
 			Assert.True(templates.Enabled);
-			Assert.Equal(new[] { "A", "C", "D", "B" }, templates.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.Equal(new[] { "A", "C", "D", "B" }, Labels(templates));
 			var texts = new List<string>();
 			for (int i = 0; i < 4; i++) {
 				templates.SelectedIndex = i;
@@ -184,7 +186,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.Equal("From the title", texts[3]);
 
 			folders.SelectedIndex = -1;
-			Assert.Equal(new[] { "[No folder is selected]" }, templates.Items.Cast<object>().Select(i => i.ToString()));
+			Assert.Equal(new[] { "[No folder is selected]" }, Labels(templates));
 			Assert.Equal("[There is no selected template]", description.Text);
 		}
 
@@ -205,7 +207,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			w.SelectPage("SelectLanguage");
 			Assert.Equal("de-de", page.GetControlString(grid));
 
-			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(hide, new object[] { EventArgs.Empty });
+			Click(hide);
 			Assert.True(hide.Checked);
 			Assert.Equal(new[] { "en-us", "en-gb", "de-de", "fr-fr", "es-es", "none" }, Cells().Select(c => (string)c.Tag));
 			Assert.Equal("de-de", page.GetControlString(grid));

@@ -59,6 +59,12 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			return (T)page.Controls.Find(name, true).Single();
 		}
 
+		/// <summary>A user's click: CheckBox has no PerformClick.</summary>
+		static void Click(CheckBox box)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+		}
+
 		[Fact]
 		public void StartAndGeneratePagesCreateAProjectFromTheEmptyTemplate()
 		{
@@ -185,9 +191,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			}
 
 			name.Text = " Manual ";
-			// A user's click: CheckBox has no PerformClick.
-			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(Find<CheckBox>(start, "sync_BindToSourceControl"), new object[] { EventArgs.Empty });
+			Click(Find<CheckBox>(start, "sync_BindToSourceControl"));
 			w.NextButton.PerformClick();
 			Assert.Same(sourceControl, w.CurrentPage);
 			Assert.Equal("Manual", w.PropertyBag.GetString("attribute_Name"));
