@@ -46,10 +46,12 @@ namespace TELTATRO.CatapultGettingStartedKit
 				FileSystem.Shared.CreateDirectory(projectFolder);
 				context.IncProgress(1);
 
-				// Source control files and folders (.scc, .git, .svn) stay behind.
+				// Source control files and folders (.scc, .git, .svn) stay behind; the top project
+				// file is copied under the new name.
 				context.LogStandard("Copying project files...");
-				FileSystem.Shared.CopyContents(FileCopy.Flat, templateFile.ToFolder(), projectFolder, "*", "*.scc;.*;" + templateFile.Name,
+				FileSystem.Shared.CopyContents(FileCopy.Flat, templateFile.ToFolder(), projectFolder, "*", "*.scc;.*",
 					FileTreeOperation.DirectoryOnly, FolderCopy.Discard, ReadOnlyAction.Preserve, PostCopyAction.RemoveReadOnly);
+				File.Delete(projectFolder.AddFile(templateFile.Name).ToFileSystemPath());
 				FileSystem.Shared.CopyFile(templateFile, projectFile);
 				FileSystem.Shared.SetReadOnly(projectFile, false);
 				context.IncProgress(1);

@@ -7,6 +7,7 @@ using TELTATRO.AppKit;
 using TELTATRO.AppKit.WebBrowser;
 using TELTATRO.CatapultD2HImportKit;
 using TELTATRO.CatapultMsWordImportUserInterfaceKit;
+using TELTATRO.CatapultProjectTemplateKit;
 using TELTATRO.CatapultRhtKit;
 using TELTATRO.CoreKit;
 using TELTATRO.Registry;
@@ -41,7 +42,11 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Directory.Delete(mTemp, true);
 		}
 
-		/// <summary>The import page in a wizard whose bag holds what the Start page gave it.</summary>
+		/// <summary>
+		/// The import page reached as a user reaches it: "New from import" on the template page with
+		/// no template chosen, then Next (the page is put on import before it is first activated, as
+		/// NewProjectTests does), in a wizard whose bag holds what the Start page gave it.
+		/// </summary>
 		WizardDialog ShowImportPage()
 		{
 			mWizard = new WizardDialog { PropertyBag = new PropertyBag(DialogPropertyPath.Delimiter) };
@@ -50,9 +55,15 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			mWizard.PropertyBag["attribute_Language"] = "en-us";
 			mWizard.PropertyBag["attribute_Name"] = "Imported";
 			mWizard.PropertyBag["attribute_Folder"] = mTemp;
+			var template = new NewProjectSelectTemplateDialogPage();
+			mWizard.AddPage(template, "SelectTemplate");
 			mWizard.AddPage(new NewProjectImportSelectDialogPage(), "SelectImport");
+			NewProjectTests.FromImportOnceShown(template);
 			mWizard.Show(mEditor);
 			System.Windows.Forms.Application.DoEvents();
+			Assert.Null(All(template).OfType<TemplateSelectorFileBrowser>().Single().SelectedNode);
+			mWizard.NextButton.PerformClick();
+			Assert.IsType<NewProjectImportSelectDialogPage>(mWizard.CurrentPage);
 			return mWizard;
 		}
 
@@ -69,23 +80,26 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 		void Choose(string tag) { Option(tag).PerformClick(); }
 
 		[Fact]
-		public void ChoosingWordAttachesOneWordImportWizardWhosePageNextShowsAndFinishCloses()
+		public void WordIsAttachedOnArrivalSoNextLeadsToItsPageAndFinishCloses()
 		{
 			WizardDialog w = ShowImportPage();
 			Assert.True(w.FinishButton.Visible);
 			Assert.False(w.ShowCheckBox.Visible);
-
-			Choose("MSWord");
-			WordImportWizard word = Assert.IsType<WordImportWizard>(w.CurrentChildWizard);
-			Choose("MSWord");
-			Assert.Same(word, w.CurrentChildWizard);
-			Assert.Equal("applanguage:/QuickHelp/GettingStarted_MSWord.htm", All(w).OfType<WebBrowserPanel>().Single().Address);
+			Assert.True(Option("MSWord").Checked);
 
 			w.NextButton.PerformClick();
-			Assert.Same(word, w.CurrentPage.WizardDialog);
+			WordImportWizard word = Assert.IsType<WordImportWizard>(w.CurrentPage.WizardDialog);
+			Assert.Same(word, w.CurrentChildWizard);
 			Assert.True(w.FinishButton.Enabled);
 			Assert.False(w.NextButton.Enabled);
 
+			// Back and Word again: the one Word wizard comes back.
+			w.BackButton.PerformClick();
+			Choose("MSWord");
+			Assert.Same(word, w.CurrentChildWizard);
+			Assert.Equal("applanguage:/QuickHelp/GettingStarted_MSWord.htm", All(w.CurrentPage).OfType<WebBrowserPanel>().Single().Address);
+
+			w.NextButton.PerformClick();
 			w.FinishButton.PerformClick();
 			Assert.Equal(DialogResult.OK, w.DialogResult);
 		}

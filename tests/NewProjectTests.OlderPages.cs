@@ -163,7 +163,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			File.WriteAllText(Path.Combine(mine, "D.flprjtemplate"), "<Template />");
 			File.WriteAllText(Path.Combine(mine, "E.txt"), "");
 			var page = new GettingStartedSelectTemplateDialogPage();
-			Show(page, "SelectTemplate", "SelectType");
+			WizardDialog w = Show(page, "SelectTemplate", "SelectType");
 			ListBox folders = Find<ListBox>(page, "mFolders"), templates = Find<ListBox>(page, "sync_attribute_Template");
 			TextBox description = Find<TextBox>(page, "mDescription");
 
@@ -171,6 +171,9 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.Equal(new[] { "[Selected folder is empty]" }, Labels(templates));
 			Assert.False(templates.Enabled);
 			Assert.Equal("[There is no selected template]", description.Text);
+			// The page disables the empty list; validation still refuses it.
+			w.NextButton.PerformClick();
+			Assert.Same(page, w.CurrentPage);
 
 			folders.SelectedIndex = 1;
 			Assert.True(templates.Enabled);

@@ -111,6 +111,8 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			File.WriteAllText(Path.Combine(old, "Content", "Topic.htm"), "<html />");
 			File.WriteAllText(Path.Combine(old, "Content", "Topic.htm.scc"), "");
 			File.WriteAllText(Path.Combine(old, ".git", "HEAD"), "");
+			Directory.CreateDirectory(Path.Combine(old, "Backup"));
+			File.WriteAllText(Path.Combine(old, "Backup", "Old.flprj"), "<CatapultProject />");
 			Directory.CreateDirectory(Path.Combine(mTemp, "Copy"));    // as binding to source control leaves it
 
 			WizardDialog w = NewWizard("Create");
@@ -129,6 +131,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.Equal(new[] { "Copy.flprj" }, Directory.GetFiles(folder).Select(Path.GetFileName));
 			Assert.Equal(new[] { "Topic.htm" }, Directory.GetFiles(Path.Combine(folder, "Content")).Select(Path.GetFileName));
 			Assert.False(Directory.Exists(Path.Combine(folder, ".git")));
+			Assert.True(File.Exists(Path.Combine(folder, "Backup", "Old.flprj")));
 			var project = new CatapultProject();
 			project.Load(new Url(Path.Combine(folder, "Copy.flprj")));
 			Assert.Equal("ja-jp", project.Language);
@@ -210,9 +213,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			WizardDialog w = NewWizard("Create");
 			var page = new NewProjectSelectTemplateDialogPage();
 			w.AddPage(page, "SelectTemplate");
-			EventHandler toImport = null;
-			toImport = (s, e) => { page.VisibleChanged -= toImport; Find<RadioButton>(page, "mFromImport").Checked = true; };
-			page.VisibleChanged += toImport;
+			FromImportOnceShown(page);
 			w.Show(mEditor);
 			Label description = Find<Label>(page, "mDescription");
 			TextBox source = Find<TextBox>(page, "mSource");
@@ -238,6 +239,14 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 				Assert.StartsWith(text, description.Text);
 			}
 			Assert.False(Find<Control>(page, "mPreviewBrowser").Visible);
+		}
+
+		/// <summary>Checks "New from import" as the page first shows, before it is activated.</summary>
+		internal static void FromImportOnceShown(NewProjectSelectTemplateDialogPage page)
+		{
+			EventHandler toImport = null;
+			toImport = (s, e) => { page.VisibleChanged -= toImport; Find<RadioButton>(page, "mFromImport").Checked = true; };
+			page.VisibleChanged += toImport;
 		}
 
 		static IEnumerable<Control> FindAll(Control parent)

@@ -26,6 +26,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 		{
 			public string Next;
 			public bool CancelValidation, SawGoingBack;
+			public string Events = "";
 			public readonly TextBox sync_attribute_Name = new TextBox { Name = "sync_attribute_Name" };
 			public readonly TextBox sync_attribute_Db = new TextBox { Name = "sync_attribute_Db" };
 			public readonly ComboBox sync_attribute_Folder = new ComboBox { Name = "sync_attribute_Folder" };
@@ -51,7 +52,8 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			}
 
 			public override object GetDefaultValue(Control c) { return c == sync_attribute_Folder ? "/default" : base.GetDefaultValue(c); }
-			protected override void OnDialogActivated(EventArgs e) { WizardDialog.SetNextPage(Next); }
+			protected override void OnDialogVisible(EventArgs e) { Events += "V"; }
+			protected override void OnDialogActivated(EventArgs e) { Events += "A"; WizardDialog.SetNextPage(Next); }
 			protected override void OnValidateInput(CancelEventArgs e)
 			{
 				SawGoingBack |= WizardDialog.IsGoingBack;
@@ -118,6 +120,8 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			WizardDialog wizard = Wizard(first, second);
 			wizard.Show();
 			Assert.False(wizard.BackButton.Enabled);
+			// A page shows before it is activated, the first page too.
+			Assert.Equal("VA", first.Events);
 
 			first.CancelValidation = true;
 			wizard.NextButton.PerformClick();
@@ -126,6 +130,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			first.CancelValidation = false;
 			wizard.NextButton.PerformClick();
 			Assert.Same(second, wizard.CurrentPage);
+			Assert.Equal("VA", second.Events);
 			Assert.False(wizard.NextButton.Enabled);
 			Assert.True(wizard.FinishButton.Enabled);
 

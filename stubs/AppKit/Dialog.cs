@@ -341,6 +341,9 @@ namespace TELTATRO.AppKit
 		#endregion
 
 		#region Validation
+		// A control that the page has disabled holds no input of the user's, so the helpers below
+		// pass it. ValidateNonEmpty does not: GettingStartedSelectTemplateDialogPage disables its
+		// list when the folder holds no template, and relies on validation refusing it.
 		public bool ValidateNonEmpty(Control c, string label)
 		{
 			if (!string.IsNullOrWhiteSpace(GetControlString(c)))
@@ -350,6 +353,8 @@ namespace TELTATRO.AppKit
 
 		public bool ValidateFileName(Control c, string label, bool allowEmpty)
 		{
+			if (!c.Enabled)
+				return true;
 			string name = GetControlString(c) ?? "";
 			if (name.Trim() == "")
 				return allowEmpty || Invalid(c, string.Format("{0}: please enter a name.", label));
@@ -360,6 +365,8 @@ namespace TELTATRO.AppKit
 
 		public bool ValidatePath(Control c, string label, bool allowEmpty)
 		{
+			if (!c.Enabled)
+				return true;
 			string path = GetControlString(c) ?? "";
 			if (path.Trim() == "")
 				return allowEmpty || Invalid(c, string.Format("{0}: please enter a folder.", label));
@@ -370,6 +377,8 @@ namespace TELTATRO.AppKit
 
 		public bool ValidateAbsolutePath(Control c, string label, bool allowEmpty)
 		{
+			if (!c.Enabled)
+				return true;
 			string path = GetControlString(c) ?? "";
 			if (path.Trim() == "")
 				return allowEmpty || Invalid(c, string.Format("{0}: please enter a folder.", label));
@@ -382,7 +391,7 @@ namespace TELTATRO.AppKit
 		{
 			object value = GetControl(c);
 			string path = value is IUrl url ? url.ToFileSystemPath() : value?.ToString();
-			if (!string.IsNullOrWhiteSpace(path) && File.Exists(path))
+			if (!c.Enabled || (!string.IsNullOrWhiteSpace(path) && File.Exists(path)))
 				return true;
 			return Invalid(c, string.IsNullOrWhiteSpace(path) ? string.Format("{0}: please choose a file.", label)
 				: string.Format("{0}: the file {1} does not exist.", label, path));

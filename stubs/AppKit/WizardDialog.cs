@@ -23,7 +23,7 @@ namespace TELTATRO.AppKit
 		readonly Button mBack, mNext, mFinish, mCancel;
 		readonly CheckBox mShowCheckBox;
 		string mCurrentName, mNextPageName;
-		bool mInRefresh, mIsGoingBack;
+		bool mInRefresh, mIsGoingBack, mShown;
 		WizardDialog mParentWizard, mCurrentChildWizard;
 
 		public WizardDialog()
@@ -131,9 +131,11 @@ namespace TELTATRO.AppKit
 					&& !(c is RadioButton || c is Label || c is GroupBox || c is Panel));
 			page.Show();
 			page.BringToFront();
-			page.RaiseActivated();
-			if (frame.Visible)
+			// A page shows before it is activated; the first page waits until the frame shows.
+			if (frame.mShown) {
 				page.RaiseVisible();
+				page.RaiseActivated();
+			}
 			frame.RefreshUI(null);
 		}
 
@@ -179,7 +181,10 @@ namespace TELTATRO.AppKit
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
+			mShown = true;
 			CurrentPage?.RaiseVisible();
+			CurrentPage?.RaiseActivated();
+			RefreshUI(null);
 		}
 
 		internal override void RefreshUI(Control c)
