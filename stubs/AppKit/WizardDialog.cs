@@ -131,12 +131,17 @@ namespace TELTATRO.AppKit
 					&& !(c is RadioButton || c is Label || c is GroupBox || c is Panel));
 			page.Show();
 			page.BringToFront();
-			// A page shows before it is activated; the first page waits until the frame shows.
-			if (frame.mShown) {
-				page.RaiseVisible();
-				page.RaiseActivated();
-			}
+			// The first page waits until the frame shows.
+			if (frame.mShown)
+				Enter(page);
 			frame.RefreshUI(null);
+		}
+
+		/// <summary>A page shows before it is activated.</summary>
+		static void Enter(Dialog page)
+		{
+			page.RaiseVisible();
+			page.RaiseActivated();
 		}
 
 		public void ClearPageHistory() { Frame.mHistory.Clear(); }
@@ -182,8 +187,8 @@ namespace TELTATRO.AppKit
 		{
 			base.OnShown(e);
 			mShown = true;
-			CurrentPage?.RaiseVisible();
-			CurrentPage?.RaiseActivated();
+			if (CurrentPage != null)
+				Enter(CurrentPage);
 			RefreshUI(null);
 		}
 
