@@ -133,12 +133,12 @@ namespace TELTATRO.AppKit
 			page.BringToFront();
 			// The first page waits until the frame shows.
 			if (frame.mShown)
-				Enter(page);
+				EnterPage(page);
 			frame.RefreshUI(null);
 		}
 
 		/// <summary>A page shows before it is activated.</summary>
-		static void Enter(Dialog page)
+		static void EnterPage(Dialog page)
 		{
 			page.RaiseVisible();
 			page.RaiseActivated();
@@ -188,7 +188,7 @@ namespace TELTATRO.AppKit
 			base.OnShown(e);
 			mShown = true;
 			if (CurrentPage != null)
-				Enter(CurrentPage);
+				EnterPage(CurrentPage);
 			RefreshUI(null);
 		}
 
