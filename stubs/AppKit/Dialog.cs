@@ -389,9 +389,11 @@ namespace TELTATRO.AppKit
 
 		public bool ValidateExistingFile(Control c, string label)
 		{
+			if (!c.Enabled)
+				return true;
 			object value = GetControl(c);
 			string path = value is IUrl url ? url.ToFileSystemPath() : value?.ToString();
-			if (!c.Enabled || (!string.IsNullOrWhiteSpace(path) && File.Exists(path)))
+			if (!string.IsNullOrWhiteSpace(path) && File.Exists(path))
 				return true;
 			return Invalid(c, string.IsNullOrWhiteSpace(path) ? string.Format("{0}: please choose a file.", label)
 				: string.Format("{0}: the file {1} does not exist.", label, path));

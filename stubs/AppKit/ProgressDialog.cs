@@ -54,20 +54,11 @@ namespace TELTATRO.AppKit
 			OnUIThread(() => DialogResult = result);
 		}
 
-		public void Log(string category, LogEntry entry)
-		{
-			OnUIThread(() => mLog.AppendText(entry.Message + Environment.NewLine));
-		}
+		public void Log(string category, LogEntry entry) { new ExecContext(this).LogStandard(entry.Message); }
 
-		public void SetProgress(int value, int maximum)
-		{
-			OnUIThread(() => { mProgress.Maximum = maximum; mProgress.Value = Math.Min(value, maximum); });
-		}
+		public void SetProgress(int value, int maximum) { new ExecContext(this).SetProgress(value, maximum); }
 
-		public void IncProgress(int step)
-		{
-			OnUIThread(() => mProgress.Value = Math.Min(mProgress.Value + step, mProgress.Maximum));
-		}
+		public void IncProgress(int step) { new ExecContext(this).IncProgress(step); }
 
 		void OnUIThread(Action action)
 		{

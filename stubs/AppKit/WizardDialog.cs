@@ -352,10 +352,7 @@ namespace TELTATRO.AppKit
 		/// <summary>Finishes a child wizard shown in the frame: its current page, then its own accept.</summary>
 		public Task RunFinishAsync(Control c)
 		{
-			if (LeavePage(Frame.CurrentPage)) {
-				OnAcceptInput(EventArgs.Empty);
-				Frame.CloseDialog(DialogResult.OK);
-			}
+			Finish();
 			return Task.CompletedTask;
 		}
 
