@@ -61,20 +61,15 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			NewProjectTests.FromImportOnceShown(template);
 			mWizard.Show(mEditor);
 			System.Windows.Forms.Application.DoEvents();
-			Assert.Null(All(template).OfType<TemplateSelectorFileBrowser>().Single().SelectedNode);
+			Assert.Null(NewProjectTests.FindAll(template).OfType<TemplateSelectorFileBrowser>().Single().SelectedNode);
 			mWizard.NextButton.PerformClick();
 			Assert.IsType<NewProjectImportSelectDialogPage>(mWizard.CurrentPage);
 			return mWizard;
 		}
 
-		static IEnumerable<Control> All(Control parent)
-		{
-			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-		}
-
 		RadioButton Option(string tag)
 		{
-			return All(mWizard).OfType<RadioButton>().Single(r => (string)r.Tag == tag);
+			return NewProjectTests.FindAll(mWizard).OfType<RadioButton>().Single(r => (string)r.Tag == tag);
 		}
 
 		void Choose(string tag) { Option(tag).PerformClick(); }
@@ -97,7 +92,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			w.BackButton.PerformClick();
 			Choose("MSWord");
 			Assert.Same(word, w.CurrentChildWizard);
-			Assert.Equal("applanguage:/QuickHelp/GettingStarted_MSWord.htm", All(w.CurrentPage).OfType<WebBrowserPanel>().Single().Address);
+			Assert.Equal("applanguage:/QuickHelp/GettingStarted_MSWord.htm", NewProjectTests.FindAll(w.CurrentPage).OfType<WebBrowserPanel>().Single().Address);
 
 			w.NextButton.PerformClick();
 			w.FinishButton.PerformClick();

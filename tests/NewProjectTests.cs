@@ -54,7 +54,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			return w;
 		}
 
-		static T Find<T>(Control page, string name) where T : Control
+		internal static T Find<T>(Control page, string name) where T : Control
 		{
 			return (T)page.Controls.Find(name, true).Single();
 		}
@@ -249,7 +249,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			page.VisibleChanged += toImport;
 		}
 
-		static IEnumerable<Control> FindAll(Control parent)
+		internal static IEnumerable<Control> FindAll(Control parent)
 		{
 			foreach (Control c in parent.Controls)
 			{

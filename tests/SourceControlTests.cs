@@ -8,6 +8,7 @@ using TELTATRO.CoreKit;
 using TELTATRO.Registry;
 using Xunit;
 using WinApp = System.Windows.Forms.Application;
+using static TELTATRO.CatapultGettingStartedKit.Tests.NewProjectTests;
 
 namespace TELTATRO.CatapultGettingStartedKit.Tests
 {
@@ -77,11 +78,6 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Git(work, "commit", "-q", "-m", "Small project");
 			Git(work, "push", "-q", "origin", "HEAD");
 			return remote;
-		}
-
-		static T Find<T>(Control parent, string name) where T : Control
-		{
-			return (T)parent.Controls.Find(name, true).Single();
 		}
 
 		/// <summary>Acts on the modal form holding the named control once it shows (a timer, as the
