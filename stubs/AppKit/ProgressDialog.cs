@@ -62,8 +62,8 @@ namespace TELTATRO.AppKit
 
 		void OnUIThread(Action action)
 		{
-			if (!IsHandleCreated) return;
-			if (InvokeRequired) Invoke(action); else action();
+			if (IsHandleCreated)
+				ExecContext.OnUI(this, action);
 		}
 	}
 }

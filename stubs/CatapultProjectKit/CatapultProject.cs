@@ -41,11 +41,7 @@ namespace TELTATRO.CatapultProjectKit
         public void Load(IUrl url)
         {
             string path = Path.GetFullPath(url.ToFileSystemPath());
-            var doc = new XmlDocument();
-            doc.Load(path);
-            if (doc.DocumentElement.Name != "CatapultProject")
-                throw new InvalidDataException("Not a project file: " + path);
-            mDocument = doc;
+            mDocument = LoadDocument(path, "CatapultProject", "project");
             BaseUrl = new Url(path);
             mRootPath = Path.GetDirectoryName(path);
         }
@@ -67,7 +63,7 @@ namespace TELTATRO.CatapultProjectKit
             {
                 return new CatapultTargetFile(ResolvePath(url));
             }
-            catch (Exception ex) when (ex is IOException || ex is XmlException || ex is UnauthorizedAccessException)
+            catch (Exception ex) when (ex is IOException || ex is XmlException || ex is InvalidDataException || ex is UnauthorizedAccessException)
             {
                 return null;
             }
@@ -88,6 +84,16 @@ namespace TELTATRO.CatapultProjectKit
         public CatapultUserFile LoadCurrentUser() => new CatapultUserFile(Path.Combine(
             mRootPath, ProjectDataFolderName, CatapultUserFile.TypeFolder, Environment.UserName + CatapultUserFile.Extension));
 
+        /// <summary>The XML file at path, whose root element must be root (else InvalidDataException).</summary>
+        internal static XmlDocument LoadDocument(string path, string root, string kind)
+        {
+            var doc = new XmlDocument();
+            doc.Load(path);
+            if (doc.DocumentElement.Name != root)
+                throw new InvalidDataException("Not a " + kind + " file: " + path);
+            return doc;
+        }
+
         string ResolvePath(IUrl url)
         {
             string path = url.ToFileSystemPath();
@@ -105,10 +111,7 @@ namespace TELTATRO.CatapultProjectKit
 
         public CatapultTargetFile(string path)
         {
-            var doc = new XmlDocument();
-            doc.Load(path);
-            if (doc.DocumentElement.Name != "CatapultTarget")
-                throw new XmlException("Not a target file: " + path);
+            XmlDocument doc = CatapultProject.LoadDocument(path, "CatapultTarget", "target");
             Name = Path.GetFileNameWithoutExtension(path);
             Type = doc.DocumentElement.GetAttribute("Type");
         }

@@ -49,7 +49,8 @@ namespace TELTATRO.CoreKit
             OnUI(IConsole?.LogBox, () => IConsole.LogBox.AppendText(line + Environment.NewLine));
         }
 
-        static void OnUI(Control control, Action action)
+        /// <summary>Runs the action on the control's thread; nothing without a control.</summary>
+        internal static void OnUI(Control control, Action action)
         {
             if (control == null) return;
             if (control.InvokeRequired) control.Invoke(action);

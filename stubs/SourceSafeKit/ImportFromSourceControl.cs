@@ -41,10 +41,10 @@ namespace TELTATRO.SourceSafeKit
 			Text = "Source Control";
 			ClientSize = new System.Drawing.Size(466, 300);
 			MinimumSize = new System.Drawing.Size(434, 300);
-			mFields.Controls.Add(Label("Provider:"));
+			mFields.Controls.Add(SimpleForm.Label("Provider:"));
 			mFields.Controls.Add(sync_attribute_Provider);
 			foreach (var f in Fields) {
-				mFields.Controls.Add(Label(f.label));
+				mFields.Controls.Add(SimpleForm.Label(f.label));
 				mFields.Controls.Add(new TextBox { Name = "sync_" + f.key, Width = 300, UseSystemPasswordChar = f.key == "attribute_UserPass" });
 			}
 			Controls.Add(mFields);
@@ -52,8 +52,6 @@ namespace TELTATRO.SourceSafeKit
 				AddList(sync_attribute_Provider, p, p);
 			AddList(sync_attribute_Provider, "custom", "Source control plug-in");
 		}
-
-		static Label Label(string text) { return new Label { Text = text, AutoSize = true, Margin = new Padding(3, 6, 3, 3) }; }
 
 		public override object GetDefaultValue(Control c)
 		{

@@ -20,7 +20,7 @@ namespace TELTATRO.SourceSafeKit
 				MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 			var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Fill, Padding = new Padding(8) };
 			foreach (var (label, control) in rows) {
-				table.Controls.Add(new Label { Text = label ?? "", AutoSize = true, Margin = new Padding(3, 6, 3, 3) });
+				table.Controls.Add(Label(label ?? ""));
 				control.Width = 320;
 				table.Controls.Add(control);
 			}
@@ -36,6 +36,9 @@ namespace TELTATRO.SourceSafeKit
 			f.CancelButton = cancel;
 			return f;
 		}
+
+		/// <summary>A row's label, lowered to the line of the control beside it.</summary>
+		public static Label Label(string text) { return new Label { Text = text, AutoSize = true, Margin = new Padding(3, 6, 3, 3) }; }
 	}
 
 	/// <summary>Lists the provider's repository files that have one of ExtensionsToFilter.</summary>
