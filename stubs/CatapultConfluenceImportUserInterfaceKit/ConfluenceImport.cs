@@ -15,10 +15,7 @@ namespace TELTATRO.CatapultConfluenceImportUserInterfaceKit
     public class ConfluenceImportWizard : ImportWizardStandIn
     {
         public ConfluenceImportWizard(CatapultImportConfluenceFile file, PropertyBag bag, bool option1, bool option2)
-            : base("Confluence", ConfluenceImportWizardView.DefaultName)
-        {
-            PropertyBag = bag;
-        }
+            : base("Confluence", ConfluenceImportWizardView.DefaultName, bag) { }
     }
 
     public class ConfluenceImportWizardView

@@ -15,10 +15,7 @@ namespace TELTATRO.CatapultMarkdownImportUserInterfaceKit
     public class MarkdownImportWizard : ImportWizardStandIn
     {
         public MarkdownImportWizard(CatapultImportMarkdownFile file, PropertyBag bag, bool option1, bool option2)
-            : base("Markdown", MarkdownImportWizardView.DefaultName)
-        {
-            PropertyBag = bag;
-        }
+            : base("Markdown", MarkdownImportWizardView.DefaultName, bag) { }
     }
 
     public class MarkdownImportWizardView

@@ -4,14 +4,17 @@
 using System;
 using System.Windows.Forms;
 using TELTATRO.AppKit;
+using TELTATRO.CoreKit;
 
 namespace TELTATRO.CatapultMsWordImportUserInterfaceKit
 {
     public class ImportWizardStandIn : WizardDialog
     {
-        public ImportWizardStandIn(string format, string pageName)
+        /// <summary>bag: the parent's bag, for the kits that are handed one (else the parent's is used).</summary>
+        public ImportWizardStandIn(string format, string pageName, PropertyBag bag = null)
         {
             Format = format;
+            PropertyBag = bag;
             AddPage(new ImportStandInPage { Text = format }, pageName);
         }
 

@@ -16,10 +16,7 @@ namespace TELTATRO.CatapultMsWordImportUserInterfaceKit
         internal const string PageName = "WordImport";
 
         public WordImportWizard(CatapultImportWordFile file, PropertyBag bag, bool option1, bool option2)
-            : base("MS Word", PageName)
-        {
-            PropertyBag = bag;
-        }
+            : base("MS Word", PageName, bag) { }
     }
 
     public class WordImportWizardView : System.Windows.Controls.UserControl
