@@ -129,9 +129,10 @@ namespace TELTATRO.CatapultGettingStartedKit
 						}
 						pd.IncProgress(1);
 					};
-					// Any result other than OK falls back to the base handler and leaves the
-					// project file unchanged.
+					// Any result other than OK disposes a provider that was made, falls back to
+					// the base handler and leaves the project file unchanged.
 					if (pd.Run(ExecContext.Win32RefWindow as IWin32Window) != DialogResult.OK) {
+						se?.Dispose ();
 						return base.OnControlClicked (c);
 					}
 				}

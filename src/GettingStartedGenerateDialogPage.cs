@@ -214,7 +214,8 @@ namespace TELTATRO.CatapultGettingStartedKit
 			catch (Exception ex)
 			{
 				// A failure during creation stops here and does not try to open a half-built
-				// project.
+				// project; Cancel is enabled again so the wizard can be closed.
+				(this.RootDialog.CancelButton as System.Windows.Forms.Button).Enabled = true;
 				UA.Format ("Failed to create new project: {0}", ex.Message);
 				UA.ReportException ();
 				return;
@@ -242,6 +243,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			}
 			catch (Exception ex)
 			{
+				(this.RootDialog.CancelButton as System.Windows.Forms.Button).Enabled = true;
 				UA.Format ("Failed to open new project: {0}", ex.Message);
 				UA.ReportException ();
 				return;

@@ -40,7 +40,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			// a folder was chosen, so the base class never sees it.
 			if (c == this.mPickFolder)
 			{
-				FolderBrowserDialog dlg = new FolderBrowserDialog ();
+				using FolderBrowserDialog dlg = new FolderBrowserDialog ();
 				dlg.ShowNewFolderButton = true;
 				dlg.Description		= "Select a folder for the sample project:";
 				DialogResult result = dlg.ShowDialog ();

@@ -61,6 +61,10 @@ namespace TELTATRO.CatapultGettingStartedKit
 			// activation.
 			mLoadedSource = s;
 
+			// The old list goes first, so a sample that fails to load leaves no targets of the
+			// sample before it.
+			ClearList (sync_attribute_PrimaryTarget);
+
 			Url url = new Url (s);
 
 			try {
@@ -85,8 +89,6 @@ namespace TELTATRO.CatapultGettingStartedKit
 			// Entries are stored relative to the sample root, e.g. a target under the root's
 			// Targets folder becomes "Targets/x.fltar".
 			lt.MakeRelative (mTemplateProject.RootUrl);
-
-			ClearList (sync_attribute_PrimaryTarget);
 
 			foreach (Url u in lt)
 				AddList (sync_attribute_PrimaryTarget, u.ToString (), u.GetFileName ());
@@ -206,7 +208,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			Url uj = new Url ("applanguage:/QuickHelp/");
 			uj.AppendFile ("TargetType_" + tp + ".htm");
 
-			mBrowser.Navigate (new System.Uri (uj.ToString ()));
+			mBrowser.Navigate (uj.ToSystemUri ());
 			}
 
 	#endregion

@@ -91,21 +91,21 @@ namespace TELTATRO.CatapultGettingStartedKit
 
             int startButtonAreaWidth = this.ClientRectangle.Width - (_LeftMargin + _RightMargin + _InnerMargin);
             // Dividing by Count - 1 assumes at least two buttons; with one button this divides by
-            // zero. Example: width 544 - 30 = 514, minus 3*130 = 124, split over 2 gaps gives 62
+            // zero. Example: width 544 - 30 = 514, minus 3*150 = 64, split over 2 gaps gives 32
             // pixels between buttons.
             int startButtonInnerGroup = _ButtonList.Count - 1;  //example: 3 buttons -> 2 inner groups.
             // A negative gap results when the client area is narrower than the three buttons
             // together, so the buttons overlap instead of spreading.
-            int startButtonSideSpace = (startButtonAreaWidth - (_ButtonList.Count * _ButtonSideLength)) / startButtonInnerGroup;
+            int startButtonSideSpace = (startButtonAreaWidth - (_ButtonList.Count * _NewButton.Width)) / startButtonInnerGroup;
 
             Point buttonLocation = new Point(10, 10);
 
             //Add buttons to the dialog
             for (int i = 0; i < _ButtonList.Count; i++)
             {
-                // Each button sits one side length plus one gap further right than the one before,
-                // so with the 62 pixel gap buttons start at left, left+192 and left+384.
-                buttonLocation.X = startButtonLeft + _ButtonSideLength * i + startButtonSideSpace * i;
+                // Each button sits one button width plus one gap further right than the one before,
+                // so with the 32 pixel gap buttons start at left, left+182 and left+364.
+                buttonLocation.X = startButtonLeft + _NewButton.Width * i + startButtonSideSpace * i;
 
                 _ButtonList[i].Location = buttonLocation;
             }
@@ -144,7 +144,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 
 			int recentListHeight;
 			int recentListHeight1 = _RecentList.MinimumSize.Height;
-			int recentListHeight2 = this.ClientRectangle.Height - (_TopMargin + _BottomMargin + _InnerMargin);
+			int recentListHeight2 = this.ClientRectangle.Height - (_TopMargin + _BottomMargin + _InnerMargin) - recentListTop;
 
 
 			// Width never drops below the control's minimum plus inner margin, even when the page
@@ -159,11 +159,11 @@ namespace TELTATRO.CatapultGettingStartedKit
 			_RecentList.Top = recentListTop;
 
             _RecentList.Width = recentListWidth;
-            // The height is reduced by the top offset so the list ends above the bottom margins
-            // instead of running past the client area.
-            _RecentList.Height = (recentListHeight - recentListTop);
+            // The height already leaves out the top offset, so the list ends above the bottom
+            // margins; like the width, it never drops below the control's minimum.
+            _RecentList.Height = recentListHeight;
 
-            _RecentList.MaximumSize = new Size(recentListWidth, recentListHeight - recentListTop);
+            _RecentList.MaximumSize = new Size(recentListWidth, recentListHeight);
 
 			//Resume layout after alterting size and location
 			_RecentList.ResumeLayout( true );
@@ -190,11 +190,11 @@ namespace TELTATRO.CatapultGettingStartedKit
             if( c == _OpenButton )
             {
                 FileOpenCommand cmd = new FileOpenCommand();
-                // If the open command was handled, the dialog stays open and the base click
+                // If the open command was not handled, the dialog stays open and the base click
                 // handling is skipped.
                 CommandRouter.TryInvoke( this, this, cmd, null, ref handled );
 
-                if( handled )
+                if( !handled )
                 {
                     return true;
                 }
@@ -332,7 +332,8 @@ namespace TELTATRO.CatapultGettingStartedKit
             this._OpenButton = new System.Windows.Forms.Button();
             this._TutorialButton = new System.Windows.Forms.Button();
             this._RecentList = new TELTATRO.StartPageKit.RoundCornerCellControl();
-            this._ToolTip = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this._ToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.SuspendLayout();
             // 
             // _NewButton

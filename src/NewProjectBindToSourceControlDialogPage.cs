@@ -96,14 +96,9 @@ namespace TELTATRO.CatapultGettingStartedKit {
 							TELTATRO.CoreKit.FileSystem.Shared.DeleteFolder(gitUrl, true);
 						}
 						catch (Exception) {
-							// If the first delete fails, every explorer process is ended and
-							// awaited before one more try, because the folder may be held open. A
-							// second failure is ignored.
-							var processes = System.Diagnostics.Process.GetProcessesByName("explorer");
-							foreach (var process in processes) {
-								process.Kill();
-								process.WaitForExit();
-							}
+							// If the first delete fails, the folder may be held open for a moment,
+							// so one more try follows a short wait. A second failure is ignored.
+							System.Threading.Thread.Sleep(500);
 							try {
 								TELTATRO.CoreKit.FileSystem.Shared.DeleteFolder(gitUrl, true);
 							}

@@ -90,7 +90,8 @@ namespace TELTATRO.CatapultGettingStartedKit
 			}
 			catch (Exception ex)
 			{
-				// Nothing is opened when the project could not be made.
+				// Nothing is opened when the project could not be made; Cancel closes the wizard again.
+				(RootDialog.CancelButton as Button).Enabled = true;
 				UA.Format("Failed to create new project: {0}", ex.Message);
 				UA.ReportException();
 				return;
@@ -110,6 +111,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			}
 			catch (Exception ex)
 			{
+				(RootDialog.CancelButton as Button).Enabled = true;
 				UA.Format("Failed to open new project: {0}", ex.Message);
 				UA.ReportException();
 			}

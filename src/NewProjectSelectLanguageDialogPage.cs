@@ -19,6 +19,8 @@ namespace TELTATRO.CatapultGettingStartedKit
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.DataGridView sync_attribute_Language;
 		private System.Windows.Forms.CheckBox mHide;
+		/// <summary>The one bold font that every reload of the table shares.</summary>
+		private Font mBoldFont;
 	
 	#region Construction and Destruction
 
@@ -159,7 +161,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 				// Bold marks languages with spell-check dictionaries, plus "none".
 				if (xl.SSCEDictionaries.Count > 0 || xl.Code == "none") {
 					dc.Style = new DataGridViewCellStyle ();
-					dc.Style.Font = new Font (Font, FontStyle.Bold);
+					dc.Style.Font = mBoldFont ??= new Font (Font, FontStyle.Bold);
 					}
 				}
 
@@ -179,6 +181,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 				{
 					components.Dispose();
 				}
+				mBoldFont?.Dispose ();
 			}
 			base.Dispose (disposing);
 		}

@@ -253,9 +253,9 @@ namespace TELTATRO.CatapultGettingStartedKit {
             }
             
             this.sync_attribute_PrimaryTarget.DataContext = items;
-            if (string.IsNullOrEmpty(mDefaultTargetType)) {
-                // Items[0] throws when the list is empty, which can happen when every target
-                // failed to load or was unsupported.
+            // An empty list, when every target failed to load or was unsupported, leaves no
+            // default.
+            if (string.IsNullOrEmpty(mDefaultTargetType) && sync_attribute_PrimaryTarget.ComboBox.Items.Count > 0) {
                 mDefaultTargetType = (sync_attribute_PrimaryTarget.ComboBox.Items[0] as TargetListComboBox.ComboBoxItem)?.Type;
             }
         }

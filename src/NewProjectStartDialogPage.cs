@@ -282,8 +282,9 @@ namespace TELTATRO.CatapultGettingStartedKit
         private void sync_attribute_Language_DrawItem(object sender, DrawItemEventArgs e)
         {
             Font f = e.Font;
-            // With OwnerDrawVariable, e.Index can be -1 when there is no item to draw, and the
-            // indexer below would then throw.
+            // With OwnerDrawVariable, e.Index can be -1 when there is no item to draw.
+            if (e.Index < 0)
+                return;
             DialogItem item = ((ComboBox)sync_attribute_Language).Items[e.Index] as DialogItem;
             e.DrawBackground();
             try
@@ -329,16 +330,15 @@ namespace TELTATRO.CatapultGettingStartedKit
             {
                 // The "none" entry does not take up a combo box slot, so the index steps back by
                 // one here and the increment below brings it back to where it was. If "none" is
-                // the third language it gets index 1, and the fourth language also gets index 1.
-                // The entry just before "none" is therefore always bolded.
+                // the third language, the fourth language gets index 2.
                 if (language.Code == "none")
                 {
                     index--;
                 }
 
                 // A language counts as spell-checkable if it has SSCE dictionaries or a dictionary
-                // with spell check. "none" is always added so that the slot it shares stays bold.
-                if (language.SSCEDictionaries.Count > 0 || language.Code == "none" ||
+                // with spell check.
+                if (language.SSCEDictionaries.Count > 0 ||
                     (dictionaryController.GetDictionary(language.Code) != null && dictionaryController.GetDictionary(language.Code).HasSpellCheck))
                 {
                     mLanguageIndices.Add(index);

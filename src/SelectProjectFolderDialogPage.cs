@@ -58,7 +58,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 		protected override bool OnControlClicked(Control c)
 		{
 			if (c == mPickFolder) {
-				FolderBrowserDialog fbd = new FolderBrowserDialog ();
+				using FolderBrowserDialog fbd = new FolderBrowserDialog ();
 				fbd.ShowNewFolderButton = true;
 				fbd.Description = S.Get (148, "Select a folder for the project:"); //: {Flare.PickProjectFolder.Summary}
 				// Returns true whether the dialog is confirmed or cancelled, so a cancel does not

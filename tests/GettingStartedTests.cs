@@ -89,6 +89,8 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			GettingStartedWizardDialog wizard = Open(new UrlList());
 
 			Button only = Entries(wizard.CurrentPage).Single();
+			var list = wizard.CurrentPage.Controls.OfType<RoundCornerCellControl>().Single();
+			Assert.True(list.Height >= 240 && list.MaximumSize.Height >= list.MinimumSize.Height);
 			Assert.Equal("(The recent project list is empty)", only.Text);
 			Assert.False(only.Enabled);
 			Url samples = Url.UserDocumentsPath.ToUrl();
@@ -101,12 +103,11 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 		}
 
 		[Fact]
-		public void NewProjectClosesFirstThenRunsOnTheCallerAndAHandledOpenKeepsTheWizard()
+		public void NewProjectClosesFirstThenRunsOnTheCallerAndOnlyAHandledOpenClosesTheWizard()
 		{
 			GettingStartedWizardDialog wizard = Open(new UrlList());
 			var buttons = wizard.CurrentPage.Controls.OfType<Button>().ToDictionary(b => b.Name);
 
-			CommandRouter.Handlers[typeof(FileOpenCommand)] = c => { mReached.Add(c); return true; };
 			buttons["_OpenButton"].PerformClick();
 			Assert.True(wizard.Visible);
 
@@ -115,6 +116,11 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			System.Windows.Forms.Application.DoEvents();
 			Assert.True(wizard.IsDisposed || !wizard.Visible);
 			Assert.Single(mReached.OfType<FileNewProjectCommand>());
+
+			wizard = Open(new UrlList());
+			CommandRouter.Handlers[typeof(FileOpenCommand)] = c => { mReached.Add(c); return true; };
+			((Button)wizard.CurrentPage.Controls.Find("_OpenButton", false).Single()).PerformClick();
+			Assert.True(wizard.IsDisposed || !wizard.Visible);
 		}
 
 		[Fact]

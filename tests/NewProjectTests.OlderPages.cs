@@ -111,6 +111,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.Contains(broken, UA.LastMessage);
 			Assert.Empty(mEditor.OpenedUrls);
 			Assert.False(w.IsDisposed);
+			Assert.True(((Button)w.CancelButton).Enabled);
 		}
 
 		/// <summary>A sample, a valid name and folder, and a project folder that is not there yet.</summary>

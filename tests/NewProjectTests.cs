@@ -157,7 +157,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			Assert.StartsWith("Failed to create new project: ", UA.LastMessage);
 			Assert.Empty(mEditor.OpenedUrls);
 			Assert.False(w.IsDisposed);
-			Assert.False(((Button)w.CancelButton).Enabled);
+			Assert.True(((Button)w.CancelButton).Enabled);
 			Assert.Equal(0, mBuilds);
 		}
 
@@ -178,6 +178,12 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			// The default name is taken in the default folder: a free one is put in.
 			Assert.Equal("NewProject1", name.Text);
 			Assert.Equal("NewProject1", w.PropertyBag.GetString("attribute_Name"));
+			// The owner-drawn language list is asked to draw no item (index -1).
+			ComboBox language = Find<ComboBox>(start, "sync_attribute_Language");
+			using (var bitmap = new System.Drawing.Bitmap(10, 10))
+			using (var g = System.Drawing.Graphics.FromImage(bitmap))
+				typeof(ComboBox).GetMethod("OnDrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(language,
+					new object[] { new DrawItemEventArgs(g, language.Font, new System.Drawing.Rectangle(0, 0, 10, 10), -1, DrawItemState.None) });
 
 			foreach (var (n, f, message, focus) in new[] {
 				("a|b", mTemp, "\"a|b\"", name),
