@@ -119,7 +119,7 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 
 			wizard = Open(new UrlList());
 			CommandRouter.Handlers[typeof(FileOpenCommand)] = c => { mReached.Add(c); return true; };
-			((Button)wizard.CurrentPage.Controls.Find("_OpenButton", false).Single()).PerformClick();
+			NewProjectTests.Find<Button>(wizard.CurrentPage, "_OpenButton").PerformClick();
 			Assert.True(wizard.IsDisposed || !wizard.Visible);
 		}
 
