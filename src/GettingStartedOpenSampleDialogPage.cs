@@ -94,9 +94,9 @@ namespace TELTATRO.CatapultGettingStartedKit
 			AddFileNameOnlyList (this.sync_attribute_Sample, samples, true);
 
 			// Saved values are loaded after the list is filled so a stored sample selection can
-			// match an entry; if none matches, the first sample is picked.
+			// match an entry; if none matches, the first sample, if there is one, is picked.
 			LoadFromPropertyBag (RootDialog.AcceptPropertyBag);
-			if (this.sync_attribute_Sample.SelectedIndex == -1)
+			if (this.sync_attribute_Sample.SelectedIndex == -1 && this.sync_attribute_Sample.Items.Count > 0)
 				this.sync_attribute_Sample.SelectedIndex = 0;
 		}
 

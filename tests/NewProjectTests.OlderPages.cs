@@ -150,6 +150,22 @@ namespace TELTATRO.CatapultGettingStartedKit.Tests
 			w.NextButton.PerformClick();
 			Assert.NotSame(page, w.CurrentPage);
 			Assert.Equal("Free", w.PropertyBag.GetString("attribute_Name"));
+
+			// A sample folder that holds no sample: the page opens, and keeps Next until there is one.
+			string shipped = Url.AppLanguageFolder;
+			Url.AppLanguageFolder = mTemp;
+			Directory.CreateDirectory(Path.Combine(mTemp, "SampleProjects"));
+			try
+			{
+				page = new GettingStartedOpenSampleDialogPage();
+				w = Show(page, "OpenSample", "SelectType");
+				Assert.Empty(Find<ListBox>(page, "sync_attribute_Sample").Items);
+				Next("Sample project");
+			}
+			finally
+			{
+				Url.AppLanguageFolder = shipped;
+			}
 		}
 
 		/// <summary>The folder list, the empty and filled folders, and where a description comes from.</summary>
