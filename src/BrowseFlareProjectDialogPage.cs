@@ -98,9 +98,9 @@ namespace TELTATRO.CatapultGettingStartedKit
 				} else if (provider_type == "Git") {
 					db_rootpath = db_path = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedRemote"));
 				}
-				ISourceControlProvider se = null;
+				ISourceControlProvider provider = null;
 				using (ProgressDialog pd = new ProgressDialog()) {
-					pd.BackgroundJob += delegate(object s, EventArgs e_0) {
+					pd.BackgroundJob += delegate(object sender, EventArgs e) {
 
 						// Logging is marshalled to the UI thread, since this handler runs on the
 						// progress dialog's background thread.
@@ -115,15 +115,15 @@ namespace TELTATRO.CatapultGettingStartedKit
 
 						pd.SetProgress(0, 1);
 						// Creating the provider can take a while, for example when cloning Git, so
-						// it runs inside the progress dialog. "se" is captured and read after Run
+						// it runs inside the progress dialog. "provider" is captured and read after Run
 						// returns.
-						se = SourceControlProvider.Create(null, new Url(db_path, UrlParseOptions.None, UriKind.RelativeOrAbsolute), new Url(db_rootpath, UrlParseOptions.None, UriKind.RelativeOrAbsolute), null, provider_type, pd, user);
+						provider = SourceControlProvider.Create(null, new Url(db_path, UrlParseOptions.None, UriKind.RelativeOrAbsolute), new Url(db_rootpath, UrlParseOptions.None, UriKind.RelativeOrAbsolute), null, provider_type, pd, user);
 						// A null or failed provider aborts the job, so Run does not return OK and
 						// the browse ends without logging in.
-						if (se == null) {
+						if (provider == null) {
 							pd.BackgroundThread.Abort();
 						} else {
-							if (se.Failed) {
+							if (provider.Failed) {
 								pd.BackgroundThread.Abort();
 							}
 						}
@@ -132,34 +132,34 @@ namespace TELTATRO.CatapultGettingStartedKit
 					// Any result other than OK disposes a provider that was made, falls back to
 					// the base handler and leaves the project file unchanged.
 					if (pd.Run(ExecContext.Win32RefWindow as IWin32Window) != DialogResult.OK) {
-						se?.Dispose ();
+						provider?.Dispose ();
 						return base.OnControlClicked (c);
 					}
 				}
 
-				if (se != null) {
+				if (provider != null) {
 					// Git identity and save settings are taken from the wizard. SavePer defaults
 					// to 3 when it is not set.
 					if (provider_type == "Git") {
-						(se as GitProvider).SavePer = RootDialog.PropertyBag.GetInt (new DialogPropertyPath ("attribute_DistributedSavePer"), 3);
-						(se as GitProvider).Name = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedName"));
-						(se as GitProvider).Email = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedEmail"));
+						(provider as GitProvider).SavePer = RootDialog.PropertyBag.GetInt (new DialogPropertyPath ("attribute_DistributedSavePer"), 3);
+						(provider as GitProvider).Name = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedName"));
+						(provider as GitProvider).Email = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_DistributedEmail"));
 					}
-					if (se is SourceControlProvider) {
-						(se as SourceControlProvider).User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_User"));
-						(se as SourceControlProvider).Password = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_UserPass"));
+					if (provider is SourceControlProvider) {
+						(provider as SourceControlProvider).User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_User"));
+						(provider as SourceControlProvider).Password = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_UserPass"));
 					}
 					// Perforce falls back to its own user field when the provider has no user
 					// after the generic credentials are applied.
-					if (provider_type == "Perforce" && se.User == null) {
-						se.User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceUser"));
+					if (provider_type == "Perforce" && provider.User == null) {
+						provider.User = RootDialog.PropertyBag.GetString (new DialogPropertyPath ("attribute_PerforceUser"));
 					}
 					// The provider is disposed here on every exit path, including a failed login
 					// and a cancelled file pick.
-					using (se) {
+					using (provider) {
 						try {
-							((se as SourceControlProvider) as Controller).ExecContext.IConsole = this;
-							if (!se.LoginWithUI ())
+							((provider as SourceControlProvider) as Controller).ExecContext.IConsole = this;
+							if (!provider.LoginWithUI ())
 								return false;
 						} catch (Exception ex) {
 							// A login exception is reported as a message and treated as a failed
@@ -167,17 +167,17 @@ namespace TELTATRO.CatapultGettingStartedKit
 							UA.ReportException (ex.Message);
 							return false;
 						}
-						BrowseSourceControlFileDialog ds = new BrowseSourceControlFileDialog();
-						ds.SourceControlProvider = se;
+						BrowseSourceControlFileDialog browseDialog = new BrowseSourceControlFileDialog();
+						browseDialog.SourceControlProvider = provider;
 						// Only project file extensions are offered in the repository browser.
-						ds.ExtensionsToFilter = new StringList (CatapultProject.AllExtensionList, false);
-                        using (ds)
+						browseDialog.ExtensionsToFilter = new StringList (CatapultProject.AllExtensionList, false);
+                        using (browseDialog)
                         {
                             // An OK with an empty selection falls through to the base handler,
                             // just like a cancel.
-                            if (ds.Run(this) == DialogResult.OK && !String.IsNullOrEmpty(ds.SelectedFile))
+                            if (browseDialog.Run(this) == DialogResult.OK && !String.IsNullOrEmpty(browseDialog.SelectedFile))
                             {
-                                SetControl(sync_attribute_ProjectFile, ds.SelectedFile);
+                                SetControl(sync_attribute_ProjectFile, browseDialog.SelectedFile);
                                 OnUpdateUI(null);
                                 return true;
                             }

@@ -135,39 +135,39 @@ namespace TELTATRO.CatapultGettingStartedKit
 			Url			projectFile = null;
 			try
 			{
-				FileSystem	shared			= new FileSystem ();
+				FileSystem	fileSystem		= new FileSystem ();
 				Url			sampleProjectFile = new Url (samplePath);
 				IUrl		sampleProjectFolder = sampleProjectFile.ToFolder ();
 
-				Url			projectFolder2	= new Url (projectFolder);
-				projectFolder2.AppendFolder (projectName);
+				Url			newProjectFolder	= new Url (projectFolder);
+				newProjectFolder.AppendFolder (projectName);
 
-				projectFile	= new Url (projectFolder2);
+				projectFile	= new Url (newProjectFolder);
 				// The new project file takes the project name, so the copied sample is renamed,
 				// for example "Demo" becomes "Demo\Demo.flprj".
 				projectFile.AppendFile (projectName + ".flprj");
 
 				context.LogStandard ("Creating project folder...");
-				shared.CreateDirectory (projectFolder2);
+				fileSystem.CreateDirectory (newProjectFolder);
 				context.IncProgress (1);
 				Sleep ();
 
 				context.LogStandard ("Creating project file...");
-				shared.CopyFile (sampleProjectFile, projectFile);
+				fileSystem.CopyFile (sampleProjectFile, projectFile);
 				// The read-only flag is cleared because the copy is loaded and saved below.
-				shared.SetReadOnly (projectFile, false);
+				fileSystem.SetReadOnly (projectFile, false);
 				context.IncProgress (1);
 				Sleep ();
 
 				context.LogStandard ("Copying content...");
-				IUrl	targetTypes		= sampleProjectFolder.AddFolder (CatapultTopicFile.TypeFolder);
-				IUrl	targetFolder	= projectFolder2.AddFolder (CatapultTopicFile.TypeFolder);
+				IUrl	sampleContentFolder	= sampleProjectFolder.AddFolder (CatapultTopicFile.TypeFolder);
+				IUrl	contentFolder		= newProjectFolder.AddFolder (CatapultTopicFile.TypeFolder);
 				// Each folder is copied flat with source control ".scc" files left out, and
 				// read-only flags are removed afterwards so the new project can be edited.
-				shared.CopyContents (
+				fileSystem.CopyContents (
 											FileCopy.Flat,
-											targetTypes,
-											targetFolder,
+											sampleContentFolder,
+											contentFolder,
 											"*",
 											"*.scc",
 											FileTreeOperation.DirectoryOnly,
@@ -180,12 +180,12 @@ namespace TELTATRO.CatapultGettingStartedKit
 				Sleep ();
 
 				context.LogStandard ("Copying project info...");
-				IUrl	targetData		= sampleProjectFolder.AddFolder (CatapultProject.ProjectDataFolderName);
-				IUrl	targetDataTarget= projectFolder2.AddFolder (CatapultProject.ProjectDataFolderName);
-				shared.CopyContents (
+				IUrl	sampleDataFolder	= sampleProjectFolder.AddFolder (CatapultProject.ProjectDataFolderName);
+				IUrl	dataFolder			= newProjectFolder.AddFolder (CatapultProject.ProjectDataFolderName);
+				fileSystem.CopyContents (
 											FileCopy.Flat,
-											targetData,
-											targetDataTarget,
+											sampleDataFolder,
+											dataFolder,
 											"*",
 											"*.scc",
 											FileTreeOperation.DirectoryOnly,

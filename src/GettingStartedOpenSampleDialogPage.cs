@@ -162,15 +162,15 @@ namespace TELTATRO.CatapultGettingStartedKit
 			string	folder			= GetControlString (sync_attribute_Folder);
 			// The project is created in a subfolder named after the project, so that subfolder
 			// must not already exist.
-			Url		destinationFiler= new Url (folder);
-			destinationFiler.AppendFolder (projectName);
-			if (FileSystem.Shared.DoesDirectoryExist (destinationFiler))
+			Url		destinationFolder= new Url (folder);
+			destinationFolder.AppendFolder (projectName);
+			if (FileSystem.Shared.DoesDirectoryExist (destinationFolder))
 			{
 				// The folder is the first format argument; the project name is passed but not used
 				// by this message.
 				UA.Format ("The folder {0} already exists." +
 							"\nPlease enter another project name or pick another folder.",
-							destinationFiler.ToFileSystemPath (),
+							destinationFolder.ToFileSystemPath (),
 							projectName);
 				UA.ReportException ();
 				// Focus goes to the name box, since changing the name is the simplest way to get a

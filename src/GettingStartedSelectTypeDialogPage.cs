@@ -78,9 +78,9 @@ namespace TELTATRO.CatapultGettingStartedKit
 				return;
 				}
 
-			UrlList lt = mTemplateProject.CollectTargets ();
+			UrlList targets = mTemplateProject.CollectTargets ();
 
-			if (lt.Count == 0) {
+			if (targets.Count == 0) {
 				UA.Format ("Selected sample has no defined targets [{0}]", url.GetFileName ());
 				UA.ReportException ();
 				return;
@@ -88,9 +88,9 @@ namespace TELTATRO.CatapultGettingStartedKit
 
 			// Entries are stored relative to the sample root, e.g. a target under the root's
 			// Targets folder becomes "Targets/x.fltar".
-			lt.MakeRelative (mTemplateProject.RootUrl);
+			targets.MakeRelative (mTemplateProject.RootUrl);
 
-			foreach (Url u in lt)
+			foreach (Url u in targets)
 				AddList (sync_attribute_PrimaryTarget, u.ToString (), u.GetFileName ());
 
 			// Restores a previously saved selection; if none matches, the fallback below picks
@@ -102,16 +102,16 @@ namespace TELTATRO.CatapultGettingStartedKit
 			if (sync_attribute_PrimaryTarget.SelectedIndex == -1) {
 				CatapultTargetFile ct = mTemplateProject.FindTargetOfType ("WebHelp");
 
-				string tt = "WebHelp";
+				string targetName = "WebHelp";
 
 				if (ct != null)
-					tt = ct.Name;
+					targetName = ct.Name;
 
 				foreach (Object x in sync_attribute_PrimaryTarget.Items) {
 					if (x is DialogItem) {
 						DialogItem di = x as DialogItem;
 
-						if (di.Label.Contains (tt)) {
+						if (di.Label.Contains (targetName)) {
 							sync_attribute_PrimaryTarget.SelectedItem = x;
 							break;
 							}
@@ -190,8 +190,8 @@ namespace TELTATRO.CatapultGettingStartedKit
 			string s = GetControlString (sync_attribute_PrimaryTarget);
 
 			if (String.IsNullOrEmpty (s)) {
-				Url ux = new Url ("applanguage:/QuickHelp/TargetType_NoTarget.htm");
-				mBrowser.Navigate (ux.ToSystemUri ());
+				Url noTargetPage = new Url ("applanguage:/QuickHelp/TargetType_NoTarget.htm");
+				mBrowser.Navigate (noTargetPage.ToSystemUri ());
 				return;
 				}
 
@@ -203,12 +203,12 @@ namespace TELTATRO.CatapultGettingStartedKit
 				return;
 				}
 
-			String tp = ctf.Type;
+			String type = ctf.Type;
 
-			Url uj = new Url ("applanguage:/QuickHelp/");
-			uj.AppendFile ("TargetType_" + tp + ".htm");
+			Url typePage = new Url ("applanguage:/QuickHelp/");
+			typePage.AppendFile ("TargetType_" + type + ".htm");
 
-			mBrowser.Navigate (uj.ToSystemUri ());
+			mBrowser.Navigate (typePage.ToSystemUri ());
 			}
 
 	#endregion

@@ -139,18 +139,18 @@ namespace TELTATRO.CatapultGettingStartedKit
 			int recentListTop = _TopMargin + this.DisplayRectangle.Y + _TopMargin + _ButtonSideLength;
 
 			int recentListWidth;
-			int recentListWidth1 = _RecentList.MinimumSize.Width + _InnerMargin;
-			int recentListWidth2 = this.ClientRectangle.Width - (_LeftMargin + _RightMargin + _InnerMargin);
+			int minimumWidth = _RecentList.MinimumSize.Width + _InnerMargin;
+			int availableWidth = this.ClientRectangle.Width - (_LeftMargin + _RightMargin + _InnerMargin);
 
 			int recentListHeight;
-			int recentListHeight1 = _RecentList.MinimumSize.Height;
-			int recentListHeight2 = this.ClientRectangle.Height - (_TopMargin + _BottomMargin + _InnerMargin) - recentListTop;
+			int minimumHeight = _RecentList.MinimumSize.Height;
+			int availableHeight = this.ClientRectangle.Height - (_TopMargin + _BottomMargin + _InnerMargin) - recentListTop;
 
 
 			// Width never drops below the control's minimum plus inner margin, even when the page
 			// is narrower; the list then overflows to the right.
-			recentListWidth = Math.Max( recentListWidth1, recentListWidth2 );
-			recentListHeight = Math.Max( recentListHeight1, recentListHeight2 );
+			recentListWidth = Math.Max( minimumWidth, availableWidth );
+			recentListHeight = Math.Max( minimumHeight, availableHeight );
 
 			//Suspend layout before altering size and location
 			_RecentList.SuspendLayout();

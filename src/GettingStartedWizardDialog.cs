@@ -53,15 +53,15 @@ namespace TELTATRO.CatapultGettingStartedKit
 				Editor editor = this.FindCallerEditor();
 				editor.Registry.Set( "ShowStartupWizard", ShowCheckBox.Checked );
 
-				string value1, value2;
+				string key, value;
 				
 				foreach( PropertyPath path in this.PropertyBag )
 				{ 
 					// Paths look like attribute_Folder, so segment 1 gives keys such as Folder,
 					// Name and Action read back in OnDialogInit.
-					value1 = path.TryGetAt(1);
-					value2 = this.PropertyBag.GetString( path );
-					this.Registry.Set( value1, value2 );
+					key = path.TryGetAt(1);
+					value = this.PropertyBag.GetString( path );
+					this.Registry.Set( key, value );
 				}
 			}
 			catch
@@ -101,7 +101,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			// name may gain a suffix.
 			projectUrl = FileSystem.Shared.GenerateUniqueUrl( projectUrl );
 			
-			string name_one = projectUrl.Name;
+			string uniqueName = projectUrl.Name;
 			
 			string action = this.Registry.GetString( "Action", null );
 
@@ -116,7 +116,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			this.PropertyBag["attribute_Folder"] = folder;
 			this.PropertyBag["attribute_Action"] = action;
 			
-			this.PropertyBag["attribute_Name"] = name_one;
+			this.PropertyBag["attribute_Name"] = uniqueName;
 
 			// The accept bag is the same object as the working bag, so edits are seen by both.
 			this.AcceptPropertyBag = this.PropertyBag;

@@ -164,32 +164,32 @@ namespace TELTATRO.CatapultGettingStartedKit
                 SaveToPropertyBag(RootDialog.PropertyBag);
 
                 //Get project properties.
-                string driver = RootDialog.PropertyBag.GetString("attribute_PrimaryTarget");
+                string primaryTarget = RootDialog.PropertyBag.GetString("attribute_PrimaryTarget");
                 string action = RootDialog.PropertyBag.GetString("attribute_Action");
                 string template = RootDialog.PropertyBag.GetString("attribute_Template");
                 string name = RootDialog.PropertyBag.GetString("attribute_Name");
                 string projectfolder = RootDialog.PropertyBag.GetString("attribute_Folder");
 
                 //Check that all required Project properties are valid.
-                bool flag = !String.IsNullOrEmpty(driver) && !String.IsNullOrEmpty(action) &&
+                bool canFinish = !String.IsNullOrEmpty(primaryTarget) && !String.IsNullOrEmpty(action) &&
                             !String.IsNullOrEmpty(template) && !String.IsNullOrEmpty(name) &&
                             !String.IsNullOrEmpty(projectfolder);
 
                 // Add in an additional check to see whether the BindToSourceControl is true.
                 // This is set by NewProjectBindToSourceControlDialogPage.
-                if (RootDialog.PropertyBag.GetBoolean("BindToSourceControl", false) && flag)
+                if (RootDialog.PropertyBag.GetBoolean("BindToSourceControl", false) && canFinish)
                 {
                     // Get the SourceControl Propertybag items.
                     string sourceControlDb = RootDialog.PropertyBag.GetString("attribute_SourceControlDatabase");
                     string sourceControlUrl = RootDialog.PropertyBag.GetString("attribute_SourceControlDatabaseRoot");
                     string sourceControlProvider = RootDialog.PropertyBag.GetString("attribute_SourceControlProviderType");
 
-                    flag = !String.IsNullOrEmpty(sourceControlDb) && !String.IsNullOrEmpty(sourceControlUrl) &&
+                    canFinish = !String.IsNullOrEmpty(sourceControlDb) && !String.IsNullOrEmpty(sourceControlUrl) &&
                            !String.IsNullOrEmpty(sourceControlProvider);
                 }
 
                 //Enable OK button.
-                EnableOkButton(flag);
+                EnableOkButton(canFinish);
             }
             else
                 CurrentChildWizard.UpdateUI(c);

@@ -128,8 +128,8 @@ namespace TELTATRO.CatapultGettingStartedKit
 			bool is_ssp_plugin = RootDialog.PropertyBag.GetString ("attribute_Provider") == "custom";
 
 			if (!PreviewMode && !is_ssp_plugin) {
-				string p = GetControlString (sync_attribute_Name);
-			    new Url (GetControlString(sync_attribute_Folder), UrlParseOptions.None, UriKind.RelativeOrAbsolute).AppendFolder (p);
+				string name = GetControlString (sync_attribute_Name);
+			    new Url (GetControlString(sync_attribute_Folder), UrlParseOptions.None, UriKind.RelativeOrAbsolute).AppendFolder (name);
             }
 		}
 
@@ -153,13 +153,13 @@ namespace TELTATRO.CatapultGettingStartedKit
 
 			// Validate that the new project's folder is brand new and does not overlap with an existing project.
 			if (!is_ssp_plugin) {
-				string p = GetControlString (sync_attribute_Name);
-				Url r = new Url (GetControlString (sync_attribute_Folder), UrlParseOptions.None, UriKind.RelativeOrAbsolute);
+				string name = GetControlString (sync_attribute_Name);
+				Url projectFolder = new Url (GetControlString (sync_attribute_Folder), UrlParseOptions.None, UriKind.RelativeOrAbsolute);
 				// The target is the folder plus the name. For example, C:\Docs\MyProjects with the
 				// name Docs gives C:\Docs\MyProjects\Docs.
-				r.AppendFolder (p);
-				if (FileSystem.Shared.DoesDirectoryExist (r)) {
-					UA.Format (S.Get (7, "The folder {0} already exists.\nPlease enter another project name or pick another folder."), r.ToFileSystemPath (), p); //: {Flare.NewProjectFolder.InvalidProjectName}
+				projectFolder.AppendFolder (name);
+				if (FileSystem.Shared.DoesDirectoryExist (projectFolder)) {
+					UA.Format (S.Get (7, "The folder {0} already exists.\nPlease enter another project name or pick another folder."), projectFolder.ToFileSystemPath (), name); //: {Flare.NewProjectFolder.InvalidProjectName}
 					UA.ReportException ();
 					// The error is shown on the name box, since changing the name is the usual way
 					// to fix it.
