@@ -158,7 +158,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 					// and a cancelled file pick.
 					using (provider) {
 						try {
-							((provider as SourceControlProvider) as Controller).ExecContext.IConsole = this;
+							(provider as SourceControlProvider).ExecContext.IConsole = this;
 							if (!provider.LoginWithUI ())
 								return false;
 						} catch (Exception ex) {

@@ -50,7 +50,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			WizardDialog.WizardSubheading = "Select the primary target...";
 			WizardDialog.SetNextPage ("Finish");
 
-			string s = ((Dialog) WizardDialog).PropertyBag.GetString ("attribute_Sample");
+			string s = WizardDialog.PropertyBag.GetString ("attribute_Sample");
 
 			// Same sample as last time: skip reloading so the current list and selection stay as
 			// they are.

@@ -56,7 +56,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 			var catapultProject = new CatapultProject();
 			catapultProject.Load(url);
 
-			return (ISourceControlProject)catapultProject;
+			return catapultProject;
 		}
     }
 }

@@ -90,7 +90,7 @@ namespace TELTATRO.CatapultGettingStartedKit {
 				// going back and forth with the same template keeps the user's edits.
 				if(!Url.EqualPaths(BrandingEditor.TemplateFolder, templateDir)) {
 					BrandingEditor.TemplateFolder = template.ToFolder().ToString();
-					((Editor) BrandingEditor).Open(brandingFileUrl);
+					BrandingEditor.Open(brandingFileUrl);
 				}
 			}
 			// The editor is loaded before the base call, so the base visibility handling sees the
@@ -98,7 +98,6 @@ namespace TELTATRO.CatapultGettingStartedKit {
 			base.OnDialogVisible(e);
 		}
 		protected override void OnValidateInput(CancelEventArgs e) {
-			bool back = WizardDialog.IsGoingBack;
 			// Perform dialog-specific input validation or throw/catch errors from a submodule
 			base.OnValidateInput(e);
 		}

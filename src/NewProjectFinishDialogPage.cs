@@ -41,7 +41,7 @@ namespace TELTATRO.CatapultGettingStartedKit
 
 			WizardDialog.WizardSubheading = "Ready to create the project.";
 			// A null next page makes this the final page of the wizard.
-			WizardDialog.SetNextPage ((string)null);
+			WizardDialog.SetNextPage (null);
 			}
 
 		protected override void OnDialogInit (EventArgs e)

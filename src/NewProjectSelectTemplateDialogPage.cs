@@ -336,7 +336,7 @@ namespace TELTATRO.CatapultGettingStartedKit
             wizard.BrandingFileUrl = cssFileUrl;
             // The Branding page is chosen only when a branding file was found and the source is a
             // template. Existing projects and a missing file go to Finish.
-            wizard.IsBrandingPageActive = (cssFileUrl == null ? false : true);
+            wizard.IsBrandingPageActive = cssFileUrl != null;
             if (cssFileUrl == null || wizard.SourceType != ProjectSourceType.FromTemplate)
                 this.WizardDialog.SetNextPage("Finish");
             else

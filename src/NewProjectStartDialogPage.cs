@@ -285,7 +285,7 @@ namespace TELTATRO.CatapultGettingStartedKit
             // With OwnerDrawVariable, e.Index can be -1 when there is no item to draw.
             if (e.Index < 0)
                 return;
-            DialogItem item = ((ComboBox)sync_attribute_Language).Items[e.Index] as DialogItem;
+            DialogItem item = sync_attribute_Language.Items[e.Index] as DialogItem;
             e.DrawBackground();
             try
             {
