@@ -98,7 +98,7 @@ namespace TELTATRO.CatapultGettingStartedKit
             // together, so the buttons overlap instead of spreading.
             int startButtonSideSpace = (startButtonAreaWidth - (_ButtonList.Count * _NewButton.Width)) / startButtonInnerGroup;
 
-            Point buttonLocation = new Point(10, 10);
+            Point buttonLocation = new Point(_LeftMargin, _TopMargin);
 
             //Add buttons to the dialog
             for (int i = 0; i < _ButtonList.Count; i++)

@@ -40,7 +40,6 @@ namespace TELTATRO.CatapultGettingStartedKit {
             this.label1.Text = S.Get(SG.CatapultGettingStartedNewDialog_TargetList);
             this.Text = S.Get(SG.CatapultGettingStartedNewDialog_Name);
             this.comboBoxHost.Text = S.Get(SG.CatapultGettingStartedNewDialog_HostName);
-            this.Text = S.Get(SG.CatapultGettingStartedNewDialog_Name);
         }
 
         protected override void OnDialogActivated (EventArgs e)

@@ -60,8 +60,6 @@ namespace TELTATRO.CatapultGettingStartedKit
             // AcceptPropertyBag refers to the same bag instance.
             PropertyBag["attribute_Language"] = "en-us";
             AcceptPropertyBag = PropertyBag;
-
-            HelpSystemCSHID = "Start_New_Project_Wizard";
         }
 
         protected override void OnAcceptInput(EventArgs e)
